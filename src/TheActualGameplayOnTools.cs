@@ -717,10 +717,13 @@ public class TheActualGameplayOnTools : MonoBehaviour {
 				sprayParticlePositioning.transform.localScale = new Vector3(1, 1, 1);
 				sprayParticlePositioning.transform.localPosition = new Vector3(-1.034988f, 1.162008f, -0.7305492f);
 				sprayParticlePositioning.transform.localRotation = Quaternion.Euler(0, 1.5f, 109.8f);
-				// Invoke is called on every stay step, so holding the tool queues one call per
-				// step. Each call runs 2 or 4 seconds later.
-				Invoke("increaseTimeForAirPressureBy1", 2);
-				Invoke("increaseCountBy1", 4);
+				// The calls are queued once per contact, on its first step. Each call runs 2 or 4
+				// seconds later.
+				if (countForSound == 1)
+				{
+					Invoke("increaseTimeForAirPressureBy1", 2);
+					Invoke("increaseCountBy1", 4);
+				}
 			}
 		}
 	}

@@ -111,13 +111,16 @@ public class ToolTests
 	}
 
 	[Fact]
-	public void AirPressureOnPanel4QueuesProgressAndAtMostThreeSparkles()
+	public void AirPressureOnPanel4AddsOneProgressATouchAndAtMostThreeSparkles()
 	{
 		scene = ExampleScene.Build(4);
-		Hold("AirPressurePartToBeUsed", "MainGamePlayPanelForCharacter4(Clone)", 5 * ExampleScene.step);
+		for (int touch = 0; touch < 4; touch++)
+		{
+			Hold("AirPressurePartToBeUsed", "MainGamePlayPanelForCharacter4(Clone)", 5 * ExampleScene.step);
+		}
 		ExampleScene.Wait(4.1f);
 		Assert.Equal(3, Under("MainGamePlayPanelForCharacter4(Clone)").Count(o => o.name == "sparkle(Clone)"));
-		Assert.Equal(5, GameOverScriptChar4.instance.count);
+		Assert.Equal(4, GameOverScriptChar4.instance.count);
 		Assert.False(SoundManager.instance.audioSource2.isPlaying);
 	}
 
