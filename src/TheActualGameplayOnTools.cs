@@ -278,7 +278,7 @@ public class TheActualGameplayOnTools : MonoBehaviour {
 				brushFogParticlePositioning = (GameObject)Instantiate(brushFogParticle);
 				brushFogParticlePositioning.transform.parent = transform.parent;
 				brushFogParticlePositioning.transform.localScale = new Vector3(1, 1, 1);
-				brushFogParticlePositioning.transform.localPosition = new Vector3(-0, 1.65f, 0);
+				brushFogParticlePositioning.transform.localPosition = new Vector3(0, 1.65f, 0);
 
 				other.collider.GetComponent<TweenAlpha>().from = other.GetComponent<SpriteRenderer>().color.a;
 				other.collider.GetComponent<TweenAlpha>().to = 0;
